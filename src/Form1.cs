@@ -162,7 +162,7 @@ namespace BELVEVEX
 		{
 			oldClientPage = currentClientPage;
 			// Asks for page int.MaxValue to mean "last page". The value passed is int.MaxValue,
-			// and SetPageInfo receives the same value.
+			// and SetPageInfo receives the same value; QueryClient then keeps the last page.
 			currentClientPage = int.MaxValue;
 			QueryClient(sender,e);
 		}
@@ -219,6 +219,8 @@ namespace BELVEVEX
 			}
 			// Updates the pager only on success, with the page count the service returned.
 			this.pageControlClient.SetPageInfo(pageCount,currentClientPage);
+			// The service answered its last page for a page past the end.
+			currentClientPage = Math.Min(currentClientPage,pageCount);
 			this.SetOperationInfo("查询客户信息成功!");
 			int len = ClientInfos.Length;
 			for(int i=0;i<len;i++)
@@ -280,6 +282,8 @@ namespace BELVEVEX
 				return;
 			}
 			this.pageControlUser.SetPageInfo(pageCount,currentUserPage);
+			// The service answered its last page for a page past the end.
+			currentUserPage = Math.Min(currentUserPage,pageCount);
 			this.SetOperationInfo("查询操作员信息成功!");
 			int len = LoginInfos.Length;
 			for(int i=0;i<len;i++)
@@ -353,6 +357,8 @@ namespace BELVEVEX
 				return;
 			}
 			this.pageControlConsume.SetPageInfo(pageCount,currentConsumePage);
+			// The service answered its last page for a page past the end.
+			currentConsumePage = Math.Min(currentConsumePage,pageCount);
 			this.SetOperationInfo("查询消费信息成功!");
 			int len = ConsumInfos.Length;
 			for(int i=0;i<len;i++)
@@ -1380,7 +1386,7 @@ namespace BELVEVEX
 		{
 			ListViewItem itm;
 			string[] items= {info.LoginID,
-							 info.UserType.ToString(),
+							 GetUserType(info.UserType),
 							 info.CreateDate.ToString()};
 			itm = new ListViewItem(items);
 			return itm;

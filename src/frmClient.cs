@@ -1281,9 +1281,8 @@ namespace BELVEVEX
 				for(int i = 0; i < arrDes.Length; i++)
 				{
 					// Only the last result is kept in code, and nothing reads it before the file
-					// loop overwrites it. Description positions sent here are 0 to 9, while
-					// picture slots elsewhere are 1 to 10.
-					code = RemoteData.UploadDescription(cIndex, i, arrDes[i]);
+					// loop overwrites it. Description i belongs to picture slot i + 1 (1 to 10).
+					code = RemoteData.UploadDescription(cIndex, i + 1, arrDes[i]);
 				}
 			}
 			// Walks picArray backwards so RemoveAt(i) never shifts entries not yet visited. On the

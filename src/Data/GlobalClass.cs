@@ -213,8 +213,14 @@ namespace BELVEVEX.Data
 
         public static ErrorCode UploadDescription(int ClientID, int nIndex, string desc)
         {
-            ErrorCode result = IServer.UploadDescription(ActorInfo, ClientID, nIndex, desc);
-            return result;
+            try
+            {
+                return IServer.UploadDescription(ActorInfo, ClientID, nIndex, desc);
+            }
+            catch (Exception ex)
+            {
+                return CheckException(ex);
+            }
         }
 
         public static ErrorCode UploadFile(int ClientID, int nIndex, string FileName, string picDes)
@@ -246,7 +252,14 @@ namespace BELVEVEX.Data
 
         public static ErrorCode SaveFingerTemplate(int ClientID, byte[] template)
         {
-            return IServer.SaveFinger(ActorInfo, ClientID, template);
+            try
+            {
+                return IServer.SaveFinger(ActorInfo, ClientID, template);
+            }
+            catch (Exception ex)
+            {
+                return CheckException(ex);
+            }
         }
 
         #endregion //Upload & Download
@@ -460,7 +473,15 @@ namespace BELVEVEX.Data
         public static ErrorCode GetFinger()
         {
             byte[] fingerData = null;
-            ErrorCode result = IServer.GetFinger(ActorInfo, out fingerData);
+            ErrorCode result;
+            try
+            {
+                result = IServer.GetFinger(ActorInfo, out fingerData);
+            }
+            catch (Exception ex)
+            {
+                return CheckException(ex);
+            }
             if (result.Code == (int)ErrorCodeType.SUCCESS)
             {
                 if (FingerData.SaveFinger(fingerData))
@@ -547,7 +568,7 @@ namespace BELVEVEX.Data
             FileStream fs = null;
             try
             {
-                fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
+                fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 fs.Write(fileFinger, 0, fileFinger.Length);
                 return true;
             }
@@ -581,6 +602,7 @@ namespace BELVEVEX.Data
                         fs.Seek(-1 * id.Length, SeekOrigin.Current);
                         break;
                     }
+                    fs.Seek(INTERVALSIZE, SeekOrigin.Current);
                 }
                 id = BitConverter.GetBytes(ClientID);
                 fs.Write(id, 0, id.Length);

@@ -117,6 +117,7 @@ namespace BELVEVEX.Tests
 
 		private static int ticks;
 		private static bool pending;
+		private static Exception failure;
 		private static void Answer()
 		{
 			ticks++;
@@ -141,6 +142,12 @@ namespace BELVEVEX.Tests
 					int saved = outer;
 					outer = answers.Count;
 					try { act(top); }
+					catch(Exception ex)
+					{
+						// The first failure ends the test; its window is closed so the run goes on.
+						failure = failure ?? ex;
+						top.Close();
+					}
 					finally { outer = saved; }
 				}));
 				return;
@@ -171,7 +178,7 @@ namespace BELVEVEX.Tests
 
 		public static void Program(Action<FrmLogin> login, Action<Form1> body)
 		{
-			Exception failure = null;
+			failure = null;
 			answers.Clear();
 			outer = 0;
 			pending = false;
@@ -184,12 +191,7 @@ namespace BELVEVEX.Tests
 				timer.Tick += (s, e) => Answer();
 				timer.Start();
 				Dialog(login);
-				Expect(f => f is Form1, f =>
-				{
-					try { body((Form1)f); }
-					catch(Exception ex) { failure = ex; }
-					f.Close();
-				});
+				Expect(f => f is Form1, f => { body((Form1)f); f.Close(); });
 				try { typeof(Form1).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); }
 				catch(Exception ex) { failure = failure ?? ex; }
 				timer.Dispose();

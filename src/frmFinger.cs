@@ -46,8 +46,8 @@ namespace BELVEVEX
 
 		public static void ShowFingerError(int ret)
 		{
-			string msg = ret == Finger.ERR_NOFINGER ? "没有检测到手指，请把手指放在指纹仪上！" : "读取指纹失败，错误代码：" + ret;
-			MessageBox.Show(msg, "指纹");
+			string msg = ret == Finger.ERR_NOFINGER ? "没有检测到手指，请把手指放在指纹仪上！" : "读取指纹失败！";
+			MessageBox.Show(msg + "错误代码：" + ret, "指纹");
 		}
 
 		#region Windows 窗体设计器生成的代码

@@ -22,13 +22,22 @@ namespace BELVEVEX.Tests
 		/// <summary>Puts finger k on the reader's stand-in, or none for null.</summary>
 		private static void PutFinger(int? k)
 		{
-			string file = null;
+			byte[] image = null;
 			if(k != null)
 			{
-				file = Path.Combine(Path.GetTempPath(), "finger" + k + ".raw");
-				byte[] image = new byte[Finger.ImageWidth * Finger.ImageHeight];
+				image = new byte[Finger.ImageWidth * Finger.ImageHeight];
 				for(int i = 0; i < image.Length; i++)
 					image[i] = (byte)(i / Finger.ImageWidth * (k.Value + 1) * 3 % 256);
+			}
+			PutImage(image);
+		}
+
+		private static void PutImage(byte[] image)
+		{
+			string file = null;
+			if(image != null)
+			{
+				file = Path.Combine(Path.GetTempPath(), Unique("finger") + ".raw");
 				System.IO.File.WriteAllBytes(file, image);
 			}
 			Environment.SetEnvironmentVariable("FINGERSDK_IMAGE", file);
@@ -45,8 +54,15 @@ namespace BELVEVEX.Tests
 		private static ClientInfo Enrolled(Form1 main, int finger)
 		{
 			ClientInfo client = NewClient(Unique("指纹客户"));
-			SelectClient(main, client);
 			PutFinger(finger);
+			Enrol(main, client);
+			return client;
+		}
+
+		/// <summary>Enrols the finger on the reader for the client.</summary>
+		private static void Enrol(Form1 main, ClientInfo client)
+		{
+			SelectClient(main, client);
 			Dialog<frmAddFinger>(f =>
 			{
 				Click(f, "btnOK");
@@ -54,7 +70,6 @@ namespace BELVEVEX.Tests
 				Click(f, "btnOK");
 			});
 			Click(main, "btnAddFinger");
-			return client;
 		}
 
 		/// <summary>The template stored for the client in a Finger.data image, or null.</summary>
@@ -94,6 +109,29 @@ namespace BELVEVEX.Tests
 				Assert.Equal(0, Server.GetFinger(RemoteData.ActorInfo, out stored).Code);
 				Assert.Equal(RemoteData.sbFingerTemplate, Template(stored, client.ClientID));
 				Assert.Equal(RemoteData.sbFingerTemplate, Template(System.IO.File.ReadAllBytes(fingerFile), client.ClientID));
+			});
+		}
+
+		[Fact]
+		public void EnrolOfAnotherClientLeavesATemplateHoldingItsNumberAlone()
+		{
+			Program("admin", "admin", main =>
+			{
+				ClientInfo first = NewClient(Unique("指纹客户"));
+				ClientInfo second = NewClient(Unique("指纹客户"));
+				Assert.True(second.ClientID < 256);
+				// A dark finger whose template starts with the bytes of the second client's number.
+				byte[] dark = new byte[Finger.ImageWidth * Finger.ImageHeight];
+				for(int i = 0; i < dark.Length / 512; i++)
+					dark[i] = (byte)second.ClientID;
+				PutImage(dark);
+				Enrol(main, first);
+				PutFinger(8);
+				Enrol(main, second);
+				PutImage(dark);
+				Dialog<frmFinger>(f => Click(f, "btnOK"));
+				Click(main, "btnGetFinger");
+				Assert.Equal(new[] { first.ClientName }, Rows(main, "lviewClient").Select(r => r[1]));
 			});
 		}
 

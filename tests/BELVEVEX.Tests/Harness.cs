@@ -67,8 +67,6 @@ namespace BELVEVEX.Tests
 		/// <summary>How many expected windows at the end belong to code outside the running answer.</summary>
 		private static int outer;
 		private static readonly List<string> unexpected = new List<string>();
-		/// <summary>Every message box text shown, in order.</summary>
-		public static readonly List<string> Messages = new List<string>();
 		private static Form waiting;
 		private static readonly Stopwatch waited = new Stopwatch();
 		private static int unique = Environment.TickCount & 0xFFFFF;
@@ -115,12 +113,10 @@ namespace BELVEVEX.Tests
 			return f.GetType().Name == "MessageBoxForm" ? (string)Field(f, "msgbox_text") : null;
 		}
 
-		private static int ticks;
 		private static bool pending;
 		private static Exception failure;
 		private static void Answer()
 		{
-			ticks++;
 			if(pending)
 				return;
 			Form top = Application.OpenForms.Cast<Form>().Where(f => f.Visible).OrderBy(f => f.Modal).LastOrDefault();
@@ -131,8 +127,6 @@ namespace BELVEVEX.Tests
 				Action<Form> act = answers[0].Value;
 				answers.RemoveAt(0);
 				waiting = null;
-				if(MessageText(top) != null)
-					Messages.Add(MessageText(top));
 				// Run outside the tick: Mono fires no tick while one runs, and act may open
 				// another modal window.
 				pending = true;
@@ -183,7 +177,6 @@ namespace BELVEVEX.Tests
 			outer = 0;
 			pending = false;
 			unexpected.Clear();
-			Messages.Clear();
 			Thread thread = new Thread(() =>
 			{
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -200,7 +193,7 @@ namespace BELVEVEX.Tests
 			thread.Start();
 			if(!thread.Join(30000))
 				throw new TimeoutException("the program did not end; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Modal ? "*" : "") + (f.Visible ? "+" : "")))
-					+ "; answers left " + answers.Count + "; messages " + string.Join("|", Messages) + "; unexpected " + string.Join("|", unexpected) + "; ticks " + ticks);
+					+ "; answers left " + answers.Count + "; unexpected " + string.Join("|", unexpected));
 			if(failure != null)
 				ExceptionDispatchInfo.Capture(failure is TargetInvocationException ? failure.InnerException : failure).Throw();
 			Assert.Empty(unexpected);

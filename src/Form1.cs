@@ -1355,6 +1355,7 @@ namespace BELVEVEX
 			// reads the logged-in operator from RemoteData.ActorInfo.
 			Form login=new FrmLogin();
 			DialogResult dr=login.ShowDialog();
+			login.Dispose();
 			if(dr != DialogResult.OK)
 			{
 				return;
@@ -1420,6 +1421,7 @@ namespace BELVEVEX
 		{
 			Form frmCUser = new frmCreateUser(this);
 			frmCUser.ShowDialog(this);
+			frmCUser.Dispose();
 		}
 
 		private void btnModifyUser_Click(object sender, System.EventArgs e)
@@ -1443,6 +1445,7 @@ namespace BELVEVEX
 					frmM = new frmModifyOtherPwd(info);
 				}
 				frmM.ShowDialog(this);
+				frmM.Dispose();
 			}
 			else
 			{
@@ -1454,6 +1457,7 @@ namespace BELVEVEX
 		{
 			Form frmM = new frmModifyPwd(RemoteData.ActorInfo);
 			frmM.ShowDialog(this);
+			frmM.Dispose();
 		}
 
 		private void btnDeleteUser_Click(object sender, System.EventArgs e)
@@ -1542,6 +1546,7 @@ namespace BELVEVEX
 			// with the selected row.
 			Form frmCUser = new frmClient(null,2,this);
 			frmCUser.ShowDialog();
+			frmCUser.Dispose();
 		}
 
 		private void btnModifyClient_Click(object sender, System.EventArgs e)
@@ -1554,6 +1559,7 @@ namespace BELVEVEX
 				ClientInfo info = GetClientInfo(itm);
 				Form frm = new frmClient(info,1,this);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else
 			{
@@ -1600,6 +1606,7 @@ namespace BELVEVEX
 				ClientInfo info = GetClientInfo(itm);
 				Form frm = new frmClient(info,3,this);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else
 			{
@@ -1727,6 +1734,7 @@ namespace BELVEVEX
 			// selected record with true.
 			Form frmCUser = new frmCreateConsume(null,false,this);
 			frmCUser.ShowDialog();
+			frmCUser.Dispose();
 		}
 
 		private void btnModifyConsume_Click(object sender, System.EventArgs e)
@@ -1740,6 +1748,7 @@ namespace BELVEVEX
 				info = GetConsumFromItem(itm);
 				Form frm = new frmCreateConsume(info,true,this);
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else
 			{
@@ -1780,6 +1789,7 @@ namespace BELVEVEX
 		{
 			Form frmFinger = new frmFinger(true);
 			DialogResult dr = frmFinger.ShowDialog();
+			frmFinger.Dispose();
 			if(dr == DialogResult.OK)
 			{
 				// The fingerprint dialog leaves its result in RemoteData.sbClientID; a value of 0
@@ -1811,6 +1821,7 @@ namespace BELVEVEX
 		{
 			Form frmFinger = new frmFinger(true);
 			DialogResult dr = frmFinger.ShowDialog();
+			frmFinger.Dispose();
 			if(dr== DialogResult.OK)
 			{
 				int clientID = RemoteData.sbClientID;
@@ -1840,6 +1851,7 @@ namespace BELVEVEX
 				ClientInfo cltInfo = GetClientInfo(itm);
 				Form frmCUser = new frmAddFinger(cltInfo);
 				frmCUser.ShowDialog();
+				frmCUser.Dispose();
 			}
 			else
 			{

@@ -162,7 +162,7 @@ namespace BELVEVEX
 		{
 			oldClientPage = currentClientPage;
 			// Asks for page int.MaxValue to mean "last page". The value passed is int.MaxValue,
-			// and SetPageInfo receives the same value; QueryClient then keeps the last page.
+			// and SetPageInfo receives the same value and answers the last page, which QueryClient keeps.
 			currentClientPage = int.MaxValue;
 			QueryClient(sender,e);
 		}
@@ -218,9 +218,7 @@ namespace BELVEVEX
 				return;
 			}
 			// Updates the pager only on success, with the page count the service returned.
-			this.pageControlClient.SetPageInfo(pageCount,currentClientPage);
-			// The service answered its last page for a page past the end.
-			currentClientPage = Math.Min(currentClientPage,pageCount);
+			currentClientPage = this.pageControlClient.SetPageInfo(pageCount,currentClientPage);
 			this.SetOperationInfo("查询客户信息成功!");
 			int len = ClientInfos.Length;
 			for(int i=0;i<len;i++)
@@ -281,9 +279,7 @@ namespace BELVEVEX
 				RemoteData.ShowResult(error);
 				return;
 			}
-			this.pageControlUser.SetPageInfo(pageCount,currentUserPage);
-			// The service answered its last page for a page past the end.
-			currentUserPage = Math.Min(currentUserPage,pageCount);
+			currentUserPage = this.pageControlUser.SetPageInfo(pageCount,currentUserPage);
 			this.SetOperationInfo("查询操作员信息成功!");
 			int len = LoginInfos.Length;
 			for(int i=0;i<len;i++)
@@ -356,9 +352,7 @@ namespace BELVEVEX
 				RemoteData.ShowResult(error);
 				return;
 			}
-			this.pageControlConsume.SetPageInfo(pageCount,currentConsumePage);
-			// The service answered its last page for a page past the end.
-			currentConsumePage = Math.Min(currentConsumePage,pageCount);
+			currentConsumePage = this.pageControlConsume.SetPageInfo(pageCount,currentConsumePage);
 			this.SetOperationInfo("查询消费信息成功!");
 			int len = ConsumInfos.Length;
 			for(int i=0;i<len;i++)

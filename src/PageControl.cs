@@ -24,9 +24,9 @@ namespace BELVEVEX
 
 		/// <summary>
 		/// Shows the page and the page count and enables the buttons that can move. A page past
-		/// the end, such as int.MaxValue for "last", is the last page.
+		/// the end, such as int.MaxValue for "last", is the last page. Answers the page shown.
 		/// </summary>
-		public void SetPageInfo(int pageCount, int currentPage)
+		public int SetPageInfo(int pageCount, int currentPage)
 		{
 			int page = Math.Min(currentPage, pageCount);
 			this.lblPage.Text = page + "/" + pageCount;
@@ -34,6 +34,7 @@ namespace BELVEVEX
 			this.PrePage.Enabled = page > 1;
 			this.NextPage.Enabled = page < pageCount;
 			this.LastPage.Enabled = page < pageCount;
+			return page;
 		}
 
 		#region 组件设计器生成的代码

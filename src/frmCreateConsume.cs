@@ -410,14 +410,22 @@ namespace BELVEVEX
 		#endregion
 
 		/// <summary>
-		/// 实收 = 消费总额 × 折扣, rounded to a whole number; empty while either is not a number.
+		/// 实收 = 消费总额 × 折扣, rounded to a whole number.
+		/// </summary>
+		private static int GetPay(int total, float discount)
+		{
+			return (int)Math.Round(total * discount);
+		}
+
+		/// <summary>
+		/// Shows 实收 as the two fields change; empty while either is not a number.
 		/// </summary>
 		private void txtPayPart_TextChanged(object sender, System.EventArgs e)
 		{
 			int total;
 			float discount;
 			if(int.TryParse(txtTotal.Text.Trim(), out total) && float.TryParse(txtDiscount.Text.Trim(), out discount))
-				txtPay.Text = ((int)Math.Round(total * discount)).ToString();
+				txtPay.Text = GetPay(total, discount).ToString();
 			else
 				txtPay.Text = string.Empty;
 		}
@@ -450,7 +458,7 @@ namespace BELVEVEX
 			newInfo.Consume5	= txtConsume5.Text.Trim();
 			newInfo.Total		= txtTotal.Text.Trim().Length == 0 ? 0 : int.Parse(txtTotal.Text.Trim());
 			newInfo.Discount	= discount;
-			newInfo.Pay			= (int)Math.Round(newInfo.Total * discount);
+			newInfo.Pay			= GetPay(newInfo.Total, discount);
 
 			ErrorCode error;
 			if(modify)

@@ -71,6 +71,13 @@ namespace BELVEVEX.Tests
 		private static readonly Stopwatch waited = new Stopwatch();
 		private static int unique = Environment.TickCount & 0xFFFFF;
 
+		static Ui()
+		{
+			// Mono's file dialog reopens in the folder saved in ~/.mono/mwf_config, Desktop:// after
+			// the first run; where that folder is missing it says so in a message box.
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
+		}
+
 		/// <summary>A text no earlier run of this server has used.</summary>
 		public static string Unique(string prefix)
 		{

@@ -331,12 +331,14 @@ namespace BELVEVEX
 			if(this.txtClientID.Text.Trim().Length == 0)
 			{
 				// An empty box means no client ID filter. The box is a NumText, so any text left
-				// after trimming is parsed as an integer.
+				// after trimming is digits; a number too large for an int names no client.
 				info.ClientID = -1;
 			}
-			else
+			else if(!int.TryParse(this.txtClientID.Text.Trim(), out info.ClientID))
 			{
-				info.ClientID = int.Parse(this.txtClientID.Text.Trim());
+				currentConsumePage = oldConsumePage;
+				MessageBox.Show("客户编号无效!","查询消费信息");
+				return;
 			}
 			info.ClientName = this.txtCltName.Text.Trim();
 			info.IDCard = this.txtIDCard.Text.Trim();

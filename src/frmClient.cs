@@ -199,6 +199,13 @@ namespace BELVEVEX
                 {
                     components.Dispose();
                 }
+                foreach (PictureBox pic in new PictureBox[] { Pic1, Pic2, Pic3, Pic4, Pic5, Pic6, Pic7, Pic8, Pic9, Pic10 })
+                {
+                    Image image = pic.Image;
+                    pic.Image = null;
+                    if (image != null)
+                        image.Dispose();
+                }
             }
             base.Dispose(disposing);
 		}
@@ -1106,6 +1113,7 @@ namespace BELVEVEX
 			OpenFileDialog	s = new OpenFileDialog();
 			s.Filter = "图像文件 (*.BMP;*.JPG;*.GIF等)|*.BMP;*.JPG;*.GIF;*.PNG|所有文件 (*.*)|*.*";
 			DialogResult result = s.ShowDialog();
+			s.Dispose();
 			if(result == DialogResult.OK)
 			{
 				// Relies on the picture box names being "Pic" plus a number. "Pic7".Substring(3)
@@ -1280,9 +1288,14 @@ namespace BELVEVEX
 				};
 				for(int i = 0; i < arrDes.Length; i++)
 				{
-					// Only the last result is kept in code, and nothing reads it before the file
-					// loop overwrites it. Description i belongs to picture slot i + 1 (1 to 10).
+					// Description i belongs to picture slot i + 1 (1 to 10). A failure stops the
+					// upload before any file is sent, and the photos stay queued.
 					code = RemoteData.UploadDescription(cIndex, i + 1, arrDes[i]);
+					if(code.Code != 0)
+					{
+						MessageBox.Show("上传图片描述失败，原因是:" + code.Msg, "上传图片");
+						return;
+					}
 				}
 			}
 			// Walks picArray backwards so RemoveAt(i) never shifts entries not yet visited. On the
@@ -1315,8 +1328,7 @@ namespace BELVEVEX
 				return;
 			if(txtClientID.Text.Trim().Length == 0)
 				return;
-			// Disables the button during the ten remote calls. If a call throws, it stays
-			// disabled.
+			// Disables the button during the ten remote calls.
 			this.btnViewPicture.Enabled = false;
 			int cIndex = int.Parse(txtClientID.Text);
 			// Slots are numbered 1 to 10, matching the picture box names. An empty picName means
@@ -1327,7 +1339,16 @@ namespace BELVEVEX
 				string picName = string.Empty;
 				RemoteData.GetPictureInfo(cIndex, i, out picName, out description);
 				if(picName.Length != 0)
-					SetPicture(i, picName, description);
+				{
+					// A stored picture that is missing or unreadable leaves its slot empty.
+					try
+					{
+						SetPicture(i, picName, description);
+					}
+					catch(Exception)
+					{
+					}
+				}
 			}
 			this.btnViewPicture.Enabled = true;
 		}
@@ -1354,7 +1375,11 @@ namespace BELVEVEX
                         RemoteData.ShowResult(code);
                         return;
                     }
+                    Image image = this.deletePic.Image;
                     this.deletePic.Image = null;
+                    if (this.picMain.Image == image)
+                        picMain_Click(null, null);
+                    image.Dispose();
                     // Drops at most one queued, not-yet-uploaded entry for the deleted slot, so it
                     // is not uploaded later.
                     for (int i = picArray.Count - 1; i >= 0; i--)

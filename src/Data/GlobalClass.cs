@@ -49,9 +49,9 @@ namespace BELVEVEX.Data
         [DllImport("FINGERSDK.dll")]
         public static extern int DisplayBMP(IntPtr hwnd, byte[] pImage, int width, int height, int left, int top);
         [DllImport("FINGERSDK.dll")]
-        public static extern int SaveToBMP(string pImage, string FileName);
+        public static extern int SaveToBMP(byte[] pImage, string FileName);
         [DllImport("FINGERSDK.dll")]
-        public static extern int LoadFromBMP(string FileName, string pImage);
+        public static extern int LoadFromBMP(string FileName, byte[] pImage);
         [DllImport("FINGERSDK.dll")]
         public static extern int GetCharacter(int DeviceID, byte[] pImage, byte[] pCharacter);
         [DllImport("FINGERSDK.dll")]
@@ -188,7 +188,7 @@ namespace BELVEVEX.Data
                     }
                     user = new MemoryStream(buffer);
                     FileName = fullPath;
-                    fs = new FileStream(FileName, FileMode.OpenOrCreate);
+                    fs = new FileStream(FileName, FileMode.Create);
                     user.WriteTo(fs);
                 }
             }
@@ -488,6 +488,11 @@ namespace BELVEVEX.Data
                 {
                     result.Code = (int)ErrorCodeType.SUCCESS;
                     result.Msg = "下载指纹信息成功!";
+                }
+                else
+                {
+                    result.Code = 100;
+                    result.Msg = "保存指纹信息失败!";
                 }
             }
             return result;

@@ -159,6 +159,10 @@ namespace BELVEVEX.Tests
 			{
 				ClientInfo client = NewClient(name);
 				Assert.Equal(0, RemoteData.UploadFile(client.ClientID, 2, Photo(Color.Blue), "蓝").Code);
+				// A stored picture that is no image leaves slot 1 empty.
+				string broken = Path.Combine(Path.GetTempPath(), Unique("broken") + ".png");
+				System.IO.File.WriteAllText(broken, "不是图片");
+				Assert.Equal(0, RemoteData.UploadFile(client.ClientID, 1, broken, "坏").Code);
 				QueryClients(main, name);
 				Select(main, "lviewClient", 1, name);
 				Action<frmClient> view = f =>

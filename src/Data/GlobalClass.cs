@@ -175,21 +175,21 @@ namespace BELVEVEX.Data
                 Directory.CreateDirectory(filepath);
             }
             FileStream fs = null;
-            MemoryStream user = null;
+            MemoryStream ms = null;
             try
             {
                 err = IServer.GetFile(ActorInfo, ClientID, nIndex, out buffer,out FileName, out picDes);
-                if (err.Code == (int)ErrorCodeType.SUCCESS && (buffer.Length != default(int)))
+                if (err.Code == (int)ErrorCodeType.SUCCESS && (buffer.Length != 0))
                 {
                     string fullPath = Path.GetFullPath(Path.Combine(filepath, FileName));
                     if (!fullPath.StartsWith(Path.GetFullPath(filepath), StringComparison.OrdinalIgnoreCase))
                     {
                         throw new IOException("文件名无效!");
                     }
-                    user = new MemoryStream(buffer);
+                    ms = new MemoryStream(buffer);
                     FileName = fullPath;
                     fs = new FileStream(FileName, FileMode.Create);
-                    user.WriteTo(fs);
+                    ms.WriteTo(fs);
                 }
             }
             catch (Exception ex)
@@ -203,9 +203,9 @@ namespace BELVEVEX.Data
                 {
                     fs.Close();
                 }
-                if (user != null)
+                if (ms != null)
                 {
-                    user.Close();
+                    ms.Close();
                 }
             }
             return err;
@@ -230,10 +230,10 @@ namespace BELVEVEX.Data
             try
             {
                 FileInfo fileInfo = new FileInfo(FileName);
-                byte[] user = new byte[fileInfo.Length];
+                byte[] buffer = new byte[fileInfo.Length];
                 fs = fileInfo.OpenRead();
-                fs.Read(user, 0, (int)fileInfo.Length);
-                err = IServer.UploadFile(ActorInfo, user, ClientID, nIndex, fileInfo.Name, picDes);
+                fs.Read(buffer, 0, (int)fileInfo.Length);
+                err = IServer.UploadFile(ActorInfo, buffer, ClientID, nIndex, fileInfo.Name, picDes);
             }
             catch (Exception ex)
             {
@@ -514,7 +514,7 @@ namespace BELVEVEX.Data
         #region Password
         public static string EncryptionPassword(string pwd)
         {
-            string tips1 = "1qaz3edc2wsx4rfv5tgb6yhn7ujm8ik,9ol.0p;/";
+            string digits = "1qaz3edc2wsx4rfv5tgb6yhn7ujm8ik,9ol.0p;/";
             byte[] buffer = System.Text.Encoding.Default.GetBytes(pwd);
             System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer);
             System.Security.Cryptography.MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
@@ -524,8 +524,8 @@ namespace BELVEVEX.Data
             ret.Length = b.Length * 2;
             for (int i = 0; i < b.Length; i++)
             {
-                ret[i * 2] = tips1[b[i] >> 4];
-                ret[i * 2 + 1] = tips1[b[i] & 0xF];
+                ret[i * 2] = digits[b[i] >> 4];
+                ret[i * 2 + 1] = digits[b[i] & 0xF];
             }
             return ret.ToString();
         }
@@ -540,16 +540,16 @@ namespace BELVEVEX.Data
             des.Key = KeyBuffer;
             des.IV = IVBuffer;
 
-            ICryptoTransform encryotor = des.CreateEncryptor();
-            MemoryStream meory = new MemoryStream(4096);
-            CryptoStream stream1 = new CryptoStream(meory, encryotor, CryptoStreamMode.Write);
-            stream1.Write(buffer, 0, buffer.Length);
-            stream1.FlushFinalBlock();
+            ICryptoTransform encryptor = des.CreateEncryptor();
+            MemoryStream memory = new MemoryStream(4096);
+            CryptoStream cryptoStream = new CryptoStream(memory, encryptor, CryptoStreamMode.Write);
+            cryptoStream.Write(buffer, 0, buffer.Length);
+            cryptoStream.FlushFinalBlock();
 
-            byte[] retBuffer = new byte[meory.Position];
-            meory.Position = 0;
-            meory.Read(retBuffer, 0, retBuffer.Length);
-            stream1.Close();
+            byte[] retBuffer = new byte[memory.Position];
+            memory.Position = 0;
+            memory.Read(retBuffer, 0, retBuffer.Length);
+            cryptoStream.Close();
 
             StringBuilder ret = new System.Text.StringBuilder();
             foreach (byte b in retBuffer)
@@ -598,13 +598,11 @@ namespace BELVEVEX.Data
             try
             {
                 fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                int len = default(int);
-                int fingerID = default(int);
-                while ((len = fs.Read(id, 0, id.Length)) == id.Length)
+                while (fs.Read(id, 0, id.Length) == id.Length)
                 {
-                    if ((fingerID = BitConverter.ToInt32(id, 0)) == ClientID)
+                    if (BitConverter.ToInt32(id, 0) == ClientID)
                     {
-                        fs.Seek(-1 * id.Length, SeekOrigin.Current);
+                        fs.Seek(-id.Length, SeekOrigin.Current);
                         break;
                     }
                     fs.Seek(INTERVALSIZE, SeekOrigin.Current);
@@ -629,7 +627,7 @@ namespace BELVEVEX.Data
 
         public static bool GetFingerTemplate(byte[] character, out int ClientID)
         {
-            ClientID = default(int);
+            ClientID = 0;
             FileStream fs = null;
             byte[] buffer = new byte[512];
             byte[] id = new byte[4];
@@ -648,7 +646,7 @@ namespace BELVEVEX.Data
             }
             catch (Exception)
             {
-                ClientID = default(int);
+                ClientID = 0;
                 return false;
             }
             finally
@@ -658,7 +656,7 @@ namespace BELVEVEX.Data
                     fs.Close();
                 }
             }
-            ClientID = default(int);
+            ClientID = 0;
             return false;
         }
     }

@@ -207,7 +207,7 @@ namespace BELVEVEX
 			MRYServer.ClientInfo[] ClientInfos;
 			int pageCount = 0;
 			ErrorCode error = RemoteData.QueryClient(info,currentClientPage,out ClientInfos,out pageCount);
-			if(error.Code != 0)//error
+			if(error.Code != (int)ErrorCodeType.SUCCESS)//error
 			{
 				// Rolls the page back to the one last shown, so a following next or previous
 				// counts from a page the user actually saw. For example, page 3 with a failed
@@ -271,7 +271,7 @@ namespace BELVEVEX
 			LoginInfo[] LoginInfos;
 			int pageCount = 0;
 			ErrorCode error = RemoteData.QueryUser(info,currentUserPage,out LoginInfos,out pageCount);
-			if(error.Code != 0)//error
+			if(error.Code != (int)ErrorCodeType.SUCCESS)//error
 			{
 				// Restores the user page on failure, as in QueryClient.
 				currentUserPage = oldUserPage;
@@ -346,7 +346,7 @@ namespace BELVEVEX
 			ConsumInfo [] ConsumInfos;
 			int pageCount = 0;
 			ErrorCode error = RemoteData.QueryConsume(info,currentConsumePage,out ConsumInfos,out pageCount);
-			if(error.Code != 0)//error
+			if(error.Code != (int)ErrorCodeType.SUCCESS)//error
 			{
 				// Restores the consume page on failure, as in QueryClient.
 				currentConsumePage = oldConsumePage;
@@ -1362,7 +1362,7 @@ namespace BELVEVEX
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			string info = string.Format("操作员："+RemoteData.ActorInfo.LoginID);
-			this.SetOpratorInfo(info);
+			this.SetOperatorInfo(info);
 			// Pressing Enter runs the query on the client tab. tabMain_SelectedIndexChanged moves
 			// this to the active tab's query button.
 			this.AcceptButton = this.pageControlClient.QueryPage;
@@ -1381,12 +1381,10 @@ namespace BELVEVEX
 		#region User查询相关
 		private ListViewItem GetItemFromLoginInfo(LoginInfo info)
 		{
-			ListViewItem itm;
 			string[] items= {info.LoginID,
 							 GetUserType(info.UserType),
 							 info.CreateDate.ToString()};
-			itm = new ListViewItem(items);
-			return itm;
+			return new ListViewItem(items);
 		}
 
 		/// <summary>
@@ -1422,9 +1420,7 @@ namespace BELVEVEX
 
 		private void btnModifyUser_Click(object sender, System.EventArgs e)
 		{
-			int CurrentID;
-			CurrentID=lviewUser.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewUser.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewUser.SelectedItems[0];
 				LoginInfo info = new LoginInfo();
@@ -1458,9 +1454,7 @@ namespace BELVEVEX
 
 		private void btnDeleteUser_Click(object sender, System.EventArgs e)
 		{
-			int items;
-			items=lviewUser.SelectedItems.Count;
-			if(items>0)
+			if(lviewUser.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewUser.SelectedItems[0];
 				LoginInfo info = new LoginInfo();
@@ -1471,7 +1465,7 @@ namespace BELVEVEX
 				{
 					ErrorCode error = RemoteData.DeleteUser(info);
 					RemoteData.ShowResult(error);
-					if(error.Code == 0)
+					if(error.Code == (int)ErrorCodeType.SUCCESS)
 					{
 						// The row is removed only after the service reports success. On failure
 						// the list is left as it was.
@@ -1490,7 +1484,6 @@ namespace BELVEVEX
 		#region Client查询相关
 		private ListViewItem GetItemFromClientInfo(ClientInfo info)
 		{
-			ListViewItem itm;
 			string[] items= {info.ClientID.ToString(),
 							 info.ClientName,
 							 info.MRYName,
@@ -1506,8 +1499,7 @@ namespace BELVEVEX
 							 info.Province,
 							 info.Address
 							};
-			itm = new ListViewItem(items);
-			return itm;
+			return new ListViewItem(items);
 		}
 		/// <summary>
 		/// Rebuilds a ClientInfo from a list row. The sub-item indexes must follow the order of the
@@ -1540,16 +1532,14 @@ namespace BELVEVEX
 		{
 			// Mode 2 passes no client. Modify uses mode 1 and the detail view uses mode 3, each
 			// with the selected row.
-			Form frmCUser = new frmClient(null,2,this);
-			frmCUser.ShowDialog();
-			frmCUser.Dispose();
+			Form frm = new frmClient(null,2,this);
+			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		private void btnModifyClient_Click(object sender, System.EventArgs e)
 		{
-			int CurrentID;
-			CurrentID=lviewClient.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewClient.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewClient.SelectedItems[0];
 				ClientInfo info = GetClientInfo(itm);
@@ -1565,9 +1555,7 @@ namespace BELVEVEX
 
 		private void btnDeleteClient_Click(object sender, System.EventArgs e)
 		{
-			int CurrentID;
-			CurrentID=lviewClient.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewClient.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewClient.SelectedItems[0];
 				ClientInfo info = new ClientInfo();
@@ -1579,7 +1567,7 @@ namespace BELVEVEX
 				{
 					ErrorCode error = RemoteData.DeleteClient(info);
 					RemoteData.ShowResult(error);
-					if(error.Code == 0)
+					if(error.Code == (int)ErrorCodeType.SUCCESS)
 					{
 						// Same rule as for users: the row stays unless the delete succeeded.
 						lviewClient.Items.Remove(itm);
@@ -1594,9 +1582,7 @@ namespace BELVEVEX
 
 		private void btnClientDetail_Click(object sender, System.EventArgs e)
 		{
-			int CurrentID;
-			CurrentID=lviewClient.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewClient.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewClient.SelectedItems[0];
 				ClientInfo info = GetClientInfo(itm);
@@ -1677,7 +1663,6 @@ namespace BELVEVEX
 		#region Consume查询相关
 		private ListViewItem GetItemFromConsumeInfo(ConsumInfo info)
 		{
-			ListViewItem itm;
 			string[] items= {info.ID.ToString(),
 							 info.ClientID.ToString(),
 							 info.ClientName,
@@ -1695,8 +1680,7 @@ namespace BELVEVEX
 							 info.Discount.ToString(),
 							 info.Pay.ToString()
 						   };
-			itm = new ListViewItem(items);
-			return itm;
+			return new ListViewItem(items);
 		}
 		/// <summary>
 		/// The reverse of GetItemFromConsumeInfo, with indexes 0 to 15 in the same order. Total,
@@ -1728,17 +1712,15 @@ namespace BELVEVEX
 		{
 			// A null record with false opens the dialog for a new entry; modify passes the
 			// selected record with true.
-			Form frmCUser = new frmCreateConsume(null,false,this);
-			frmCUser.ShowDialog();
-			frmCUser.Dispose();
+			Form frm = new frmCreateConsume(null,false,this);
+			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		private void btnModifyConsume_Click(object sender, System.EventArgs e)
 		{
 			ConsumInfo info = null;
-			int CurrentID;
-			CurrentID=lviewConsume.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewConsume.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewConsume.SelectedItems[0];
 				info = GetConsumFromItem(itm);
@@ -1755,9 +1737,7 @@ namespace BELVEVEX
 
 		private void btnDeleteConsume_Click(object sender, System.EventArgs e)
 		{
-			int items;
-			items=lviewConsume.SelectedItems.Count;
-			if(items>0)
+			if(lviewConsume.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewConsume.SelectedItems[0];
 				// The whole row is parsed, not just the ID, so the service receives the full
@@ -1769,7 +1749,7 @@ namespace BELVEVEX
 				{
 					ErrorCode error = RemoteData.DeleteConsume(info);
 					RemoteData.ShowResult(error);
-					if(error.Code == 0)
+					if(error.Code == (int)ErrorCodeType.SUCCESS)
 					{
 						lviewConsume.Items.Remove(itm);
 					}
@@ -1839,15 +1819,13 @@ namespace BELVEVEX
 
 		private void btnAddFinger_Click(object sender, System.EventArgs e)
 		{
-			int CurrentID;
-			CurrentID=lviewClient.SelectedItems.Count;
-			if(CurrentID>0)
+			if(lviewClient.SelectedItems.Count>0)
 			{
 				ListViewItem itm = lviewClient.SelectedItems[0];
 				ClientInfo cltInfo = GetClientInfo(itm);
-				Form frmCUser = new frmAddFinger(cltInfo);
-				frmCUser.ShowDialog();
-				frmCUser.Dispose();
+				Form frm = new frmAddFinger(cltInfo);
+				frm.ShowDialog();
+				frm.Dispose();
 			}
 			else
 			{
@@ -1905,7 +1883,7 @@ namespace BELVEVEX
 		{
 			this.stBPanel.Text = info;
 		}
-		public void SetOpratorInfo(string info)
+		public void SetOperatorInfo(string info)
 		{
 			this.stBOperator.Text = info;
 		}

@@ -21,7 +21,7 @@ namespace BELVEVEX
         /// 1 = edit, 2 = create, 3 = view only. Any other value leaves the designer defaults and
         /// makes OK do nothing.
         /// </summary>
-        private int             flag;
+        private int             mode;
         private TextBox deleteTxt;
         private PictureBox deletePic;
         /// <summary>
@@ -91,7 +91,7 @@ namespace BELVEVEX
         private TextBox textBox1;
         private System.ComponentModel.IContainer components = null;
 
-		public frmClient(MRYServer.ClientInfo info, int flag,  IUpdate holder)
+		public frmClient(MRYServer.ClientInfo info, int mode,  IUpdate holder)
 		{
 			InitializeComponent();
             this.holder = holder;
@@ -116,19 +116,19 @@ namespace BELVEVEX
 				txtAddress.Text		= info.Address;
 			}
             
-            this.flag = flag;
+            this.mode = mode;
 
-            if(flag == 1)
+            if(mode == 1)
             {
                 this.btnOK.Text = "修改(&M)";
                 this.Text = "修改客户信息";
             }
-            else if(flag == 2)
+            else if(mode == 2)
             {
                 this.btnOK.Text = "创建(&O)";
                 this.Text = "创建客户信息";
             }
-            else if(flag == 3)
+            else if(mode == 3)
             {
                 this.btnOK.Text = "确定(&O)";
                 this.Text = "查看客户信息";
@@ -178,7 +178,6 @@ namespace BELVEVEX
 		private bool LocalValidate()
 		{
 			//客户名称不能为空
-			txtClientName.Text.Trim();
 			if (txtClientName.Text.Trim().Length == 0)
 			{
 				MessageBox.Show("请输入客户名称！", "客户信息");
@@ -1006,17 +1005,17 @@ namespace BELVEVEX
 			info.Province		= txtProvince.Text.Trim();
 			info.Address		= txtAddress.Text.Trim();
 			
-            if(flag == 1)
+            if(mode == 1)
             {
                 ErrorCode code = RemoteData.ModifyClient(info);
                 RemoteData.ShowResult(code);
-                if(code.Code == 0)
+                if(code.Code == (int)ErrorCodeType.SUCCESS)
                 {
                     this.holder.Update(info);
                     this.Close();
                 }
             }
-            else if(flag == 2)
+            else if(mode == 2)
             {
 				// The ID box is only filled after a successful create, so this prevents creating
 				// the same client twice.
@@ -1028,7 +1027,7 @@ namespace BELVEVEX
 				ClientInfo newInfo = null;
 				ErrorCode code = RemoteData.CreateClient(info, out newInfo);
 				RemoteData.ShowResult(code);
-				if(code.Code == 0)
+				if(code.Code == (int)ErrorCodeType.SUCCESS)
 				{
 					this.holder.Add(newInfo);
 					
@@ -1049,7 +1048,7 @@ namespace BELVEVEX
 					}
 				}
             }
-            else if(flag == 3)
+            else if(mode == 3)
             {
                 this.Close();
             }
@@ -1110,10 +1109,10 @@ namespace BELVEVEX
 
 		private void SetPicture(PictureBox pic)
 		{
-			OpenFileDialog	s = new OpenFileDialog();
-			s.Filter = "图像文件 (*.BMP;*.JPG;*.GIF等)|*.BMP;*.JPG;*.GIF;*.PNG|所有文件 (*.*)|*.*";
-			DialogResult result = s.ShowDialog();
-			s.Dispose();
+			OpenFileDialog	dialog = new OpenFileDialog();
+			dialog.Filter = "图像文件 (*.BMP;*.JPG;*.GIF等)|*.BMP;*.JPG;*.GIF;*.PNG|所有文件 (*.*)|*.*";
+			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if(result == DialogResult.OK)
 			{
 				// Relies on the picture box names being "Pic" plus a number. "Pic7".Substring(3)
@@ -1121,7 +1120,7 @@ namespace BELVEVEX
 				// here.
 				string str = pic.Name.Substring(3);
 				int nIndex = int.Parse(str);
-				string fileName = s.FileName;
+				string fileName = dialog.FileName;
                 try
                 {
                     // Image.FromFile keeps the file open for as long as the Image lives. The path
@@ -1153,7 +1152,7 @@ namespace BELVEVEX
 			{
 				// In view mode an empty slot does nothing. In other modes, clicking it opens the
 				// file picker.
-				if(flag == 3)
+				if(mode == 3)
 					return;
 				this.SetPicture(pic);
 				return;
@@ -1261,7 +1260,7 @@ namespace BELVEVEX
 			}
 			if(!LocalValidate())
 				return;
-			int cIndex = int.Parse(txtClientID.Text);
+			int clientID = int.Parse(txtClientID.Text);
 			if(picArray.Count == 0)
 			{
 				MessageBox.Show("没有新图片需要上传", "上传图片");
@@ -1290,8 +1289,8 @@ namespace BELVEVEX
 				{
 					// Description i belongs to picture slot i + 1 (1 to 10). A failure stops the
 					// upload before any file is sent, and the photos stay queued.
-					code = RemoteData.UploadDescription(cIndex, i + 1, arrDes[i]);
-					if(code.Code != 0)
+					code = RemoteData.UploadDescription(clientID, i + 1, arrDes[i]);
+					if(code.Code != (int)ErrorCodeType.SUCCESS)
 					{
 						MessageBox.Show("上传图片描述失败，原因是:" + code.Msg, "上传图片");
 						return;
@@ -1307,8 +1306,8 @@ namespace BELVEVEX
 				// Reads the description at upload time, not at selection time. Text typed after
 				// the photo was picked is the text sent.
 				GetPicDescription(info);
-				code = RemoteData.UploadFile(cIndex, info.nIndex, info.picName, info.picDes);
-				if(code.Code != 0)
+				code = RemoteData.UploadFile(clientID, info.nIndex, info.picName, info.picDes);
+				if(code.Code != (int)ErrorCodeType.SUCCESS)
 				{
 					string msg = "上传图片失败，原因是:" + code.Msg;
 					MessageBox.Show(msg, "上传图片");
@@ -1330,14 +1329,14 @@ namespace BELVEVEX
 				return;
 			// Disables the button during the ten remote calls.
 			this.btnViewPicture.Enabled = false;
-			int cIndex = int.Parse(txtClientID.Text);
+			int clientID = int.Parse(txtClientID.Text);
 			// Slots are numbered 1 to 10, matching the picture box names. An empty picName means
 			// the slot has no picture.
 			for(int i = 1; i <= 10; i++)
 			{
 				string description = string.Empty;
 				string picName = string.Empty;
-				RemoteData.GetPictureInfo(cIndex, i, out picName, out description);
+				RemoteData.GetPictureInfo(clientID, i, out picName, out description);
 				if(picName.Length != 0)
 				{
 					// A stored picture that is missing or unreadable leaves its slot empty.
@@ -1363,14 +1362,14 @@ namespace BELVEVEX
                         return;
                     if (txtClientID.Text.Trim().Length == 0)
                         return;
-                    int cIndex = int.Parse(txtClientID.Text);
+                    int clientID = int.Parse(txtClientID.Text);
 
                     // deleteIndex and deletePic come from the description box that last received
                     // focus, so the user must enter that box before pressing delete. The server
                     // delete runs before any local change. If it fails, the picture and the queue
                     // stay as they are.
-                    ErrorCode code = RemoteData.DeletePictureInfo(cIndex, deleteIndex);
-                    if (code.Code != 0)
+                    ErrorCode code = RemoteData.DeletePictureInfo(clientID, deleteIndex);
+                    if (code.Code != (int)ErrorCodeType.SUCCESS)
                     {
                         RemoteData.ShowResult(code);
                         return;
